@@ -112,9 +112,7 @@ namespace Assets.Scripts
                 // full so it starts counting only once the panel is shown.
                 if (!_carboardUi.gameObject.activeSelf)
                 {
-                    // The camera's up vector is used as the facing direction here; with y set to
-                    // 0, a straight-up vector would normalize to zero.
-                    var fwd = _camera.transform.up;
+                    var fwd = _camera.transform.forward;
                     fwd.y = 0;
                     _carboardUi.transform.forward = fwd.normalized;
                     _carboardUi.transform.position = _camera.transform.position + _carboardUi.transform.forward*_controlsDist;

@@ -18,6 +18,7 @@ namespace Assets.Scripts
         [UsedImplicitly]
         public void OnCardboardChange()
         {
+            PlayerPrefs.SetInt(PlayerPrefKeys.FirstRun,1);
             if (_isCardboard.isOn)
             {
                 PlayerPrefs.SetInt(PlayerPrefKeys.SelectedScene,Scenes.MainMenuVR);

@@ -27,8 +27,7 @@ namespace Assets.Scripts
 
         /// <summary>
         /// Works in seconds. Remaining time is rounded up while elapsed time is truncated; for
-        /// example 65.4 s of 200 s shows "01:05" and "-02:15". The text fields are swapped: elapsed
-        /// time goes to _leftTime and remaining time goes to _passedTime.
+        /// example 65.4 s of 200 s shows "01:05" and "-02:15".
         /// </summary>
         private void SetTime()
         {
@@ -39,12 +38,12 @@ namespace Assets.Scripts
             int passSeconds = (int)secs-passMunutes*60;
             int passedSec = passMunutes*60 + passSeconds;
             string passTime = string.Format("{0}:{1}",PrepareValue(passMunutes),PrepareValue(passSeconds));
-            _leftTime.text = passTime;
-            var left = total-passedSec;
+            _passedTime.text = passTime;
+            var left = Mathf.Ceil(total-passedSec);
             int leftMunutes = (int)left/60;
-            int leftSeconds = (int)Mathf.Ceil(left-(leftMunutes*60));
+            int leftSeconds = (int)left-leftMunutes*60;
             string leftStr = string.Format("-{0}:{1}",PrepareValue(leftMunutes),PrepareValue(leftSeconds));
-            _passedTime.text = leftStr;
+            _leftTime.text = leftStr;
         }
         private string PrepareValue(int val)
         {

@@ -8,12 +8,12 @@ namespace Assets.Scripts
     {
         /// <summary>
         /// The values are the camera aspect times 10, truncated: 16:9 gives 17, 4:3 gives 13 and
-        /// 3:2 gives 15. 16:9 is stored as 0 and so is never matched.
+        /// 3:2 gives 15.
         /// </summary>
         public enum Aspects
         {
             //Last x3_2 is actually 1.5
-            x16x9 = 0,
+            x16x9 = 17,
             x4x3 = 13,
             x3x2 = 15
         }
