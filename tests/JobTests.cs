@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Assets.Scripts;
@@ -56,7 +57,7 @@ namespace Tests
             return all.First(g => g.name == name);
         }
 
-        private static System.Collections.Generic.IEnumerable<GameObject> Tree(GameObject root)
+        private static IEnumerable<GameObject> Tree(GameObject root)
         {
             return new[] { root }.Concat(Enumerable.Range(0, root.transform.childCount).SelectMany(i => Tree(root.transform.GetChild(i).gameObject)));
         }
