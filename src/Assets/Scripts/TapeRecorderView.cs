@@ -33,9 +33,8 @@ namespace Assets.Scripts
         {
             var total = AudioManager.TotalTime;
             var passed = AudioManager.CurrentTime;
-            var secs = passed;
-            int passMunutes = (int)secs/60;
-            int passSeconds = (int)secs-passMunutes*60;
+            int passMunutes = (int)passed/60;
+            int passSeconds = (int)passed-passMunutes*60;
             int passedSec = passMunutes*60 + passSeconds;
             string passTime = string.Format("{0}:{1}",PrepareValue(passMunutes),PrepareValue(passSeconds));
             _passedTime.text = passTime;

@@ -17,16 +17,12 @@ namespace Assets.Scripts
         }
         protected override void HandleGazeHoverCore()
         {
-            PointerEventData _data = new PointerEventData (EventSystem.current);
-
-            ExecuteEvents.Execute (_toggle.gameObject,_data, ExecuteEvents.pointerEnterHandler);
+            ExecuteEvents.Execute (_toggle.gameObject, new PointerEventData (EventSystem.current), ExecuteEvents.pointerEnterHandler);
         }
         protected override void HandleGazeOutCore()
         {
             base.HandleGazeOutCore();
-            PointerEventData _data = new PointerEventData (EventSystem.current);
-
-            ExecuteEvents.Execute (_toggle.gameObject, _data, ExecuteEvents.pointerExitHandler);
+            ExecuteEvents.Execute (_toggle.gameObject, new PointerEventData (EventSystem.current), ExecuteEvents.pointerExitHandler);
         }
     }
 }
