@@ -37,11 +37,11 @@ namespace Assets.Scripts.Screens
             {
                 return;
             }
-            var tmp = _currentScreen;
+            var oldScreen = _currentScreen;
             _currentScreen = screen;
-            if (tmp != null)
+            if (oldScreen != null)
             {
-                tmp.Hide();
+                oldScreen.Hide();
             }
             _currentScreen = screen;
             screen.gameObject.SetActive(true);
