@@ -164,17 +164,17 @@ namespace Assets.Scripts
             var total = _videoPlayer.Info.GetDurationMs();
             var passed = _videoPlayer.Control.GetCurrentTimeMs();
             var left = (total - passed)/1000;
-            int leftMunutes = (int)left/60;
-            int leftSeconds = (int)left-leftMunutes*60;
-            string leftStr = string.Format("-{0}:{1}",PrepareValue(leftMunutes),PrepareValue(leftSeconds));
+            int leftMinutes = (int)left/60;
+            int leftSeconds = (int)left-leftMinutes*60;
+            string leftStr = string.Format("-{0}:{1}",PrepareValue(leftMinutes),PrepareValue(leftSeconds));
             for (int i = 0; i < _leftTime.Length; i++)
             {
                 _leftTime[i].text = leftStr;
             }
             var passedSecs = passed/1000;
-            int passMunutes = (int)passedSecs/60;
-            int passSeconds = (int)passedSecs-passMunutes*60;
-            string passTime = string.Format("{0}:{1}",PrepareValue(passMunutes),PrepareValue(passSeconds));
+            int passMinutes = (int)passedSecs/60;
+            int passSeconds = (int)passedSecs-passMinutes*60;
+            string passTime = string.Format("{0}:{1}",PrepareValue(passMinutes),PrepareValue(passSeconds));
             for (int i = 0; i < _passedTime.Length;i++)
             {
                 _passedTime[i].text = passTime;

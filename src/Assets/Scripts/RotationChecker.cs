@@ -39,7 +39,7 @@ namespace Assets.Scripts
             // no fade.
             if (Input.deviceOrientation == DeviceOrientation.LandscapeLeft)
             {
-                FinilizeCheck();
+                FinalizeCheck();
             }
         }
 
@@ -48,7 +48,7 @@ namespace Assets.Scripts
             _alpha -=_fadeStep;
             if (_alpha <= 0)
             {
-                FinilizeCheck();
+                FinalizeCheck();
                 return;
             }
             _image.color = SetColorAlpha(_image.color);
@@ -61,7 +61,7 @@ namespace Assets.Scripts
             return color;
         }
 
-        private void FinilizeCheck()
+        private void FinalizeCheck()
         {
             gameObject.SetActive(false);
             // Any exception from setting the orientation is swallowed, so the overlay still

@@ -33,15 +33,15 @@ namespace Assets.Scripts
         {
             var total = AudioManager.TotalTime;
             var passed = AudioManager.CurrentTime;
-            int passMunutes = (int)passed/60;
-            int passSeconds = (int)passed-passMunutes*60;
-            int passedSec = passMunutes*60 + passSeconds;
-            string passTime = string.Format("{0}:{1}",PrepareValue(passMunutes),PrepareValue(passSeconds));
+            int passMinutes = (int)passed/60;
+            int passSeconds = (int)passed-passMinutes*60;
+            int passedSec = passMinutes*60 + passSeconds;
+            string passTime = string.Format("{0}:{1}",PrepareValue(passMinutes),PrepareValue(passSeconds));
             _passedTime.text = passTime;
             var left = Mathf.Ceil(total-passedSec);
-            int leftMunutes = (int)left/60;
-            int leftSeconds = (int)left-leftMunutes*60;
-            string leftStr = string.Format("-{0}:{1}",PrepareValue(leftMunutes),PrepareValue(leftSeconds));
+            int leftMinutes = (int)left/60;
+            int leftSeconds = (int)left-leftMinutes*60;
+            string leftStr = string.Format("-{0}:{1}",PrepareValue(leftMinutes),PrepareValue(leftSeconds));
             _leftTime.text = leftStr;
         }
         private string PrepareValue(int val)
