@@ -84,7 +84,7 @@ namespace Tests
             Do("wait 2.9");
             Assert.Equal(0, _app.Scene);
             Do("wait 0.2");
-            Assert.Equal(1, _app.Scene);
+            Assert.Equal(Scenes.Cardboard, _app.Scene);
             Assert.True(Any("SplashImage").GetComponent<Image>().color.a < 1);
             Do("click Cardboard");
             Start();
